@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RemoveAnim : MonoBehaviour
+{
+	public void GotHit()
+	{
+		Destroy(gameObject);
+	}
+}
