@@ -49,12 +49,12 @@ public class FireManager : MonoBehaviour
 		// items.
 		for (var i = 0; i < pooledCount; i++)
 		{
-			GameObject obj = Instantiate(burningFire) as GameObject;
+			GameObject obj = Instantiate(burningFire);
 			obj.SetActive (false);
 			// Pooled effects outlive scene loads along with the manager.
 			DontDestroyOnLoad(obj);
 			pooledFire.Add(obj);
-			GameObject obj1 = Instantiate(projectileFire) as GameObject;
+			GameObject obj1 = Instantiate(projectileFire);
 			obj1.SetActive (false);
 			DontDestroyOnLoad(obj1);
 			pooledProjectile.Add(obj1);
