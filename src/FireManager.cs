@@ -49,15 +49,15 @@ public class FireManager : MonoBehaviour
 		// items.
 		for (var i = 0; i < pooledCount; i++)
 		{
-			GameObject obj = Instantiate(burningFire);
-			obj.SetActive (false);
+			GameObject fire = Instantiate(burningFire);
+			fire.SetActive (false);
 			// Pooled effects outlive scene loads along with the manager.
-			DontDestroyOnLoad(obj);
-			pooledFire.Add(obj);
-			GameObject obj1 = Instantiate(projectileFire);
-			obj1.SetActive (false);
-			DontDestroyOnLoad(obj1);
-			pooledProjectile.Add(obj1);
+			DontDestroyOnLoad(fire);
+			pooledFire.Add(fire);
+			GameObject projectile = Instantiate(projectileFire);
+			projectile.SetActive (false);
+			DontDestroyOnLoad(projectile);
+			pooledProjectile.Add(projectile);
 		}
 	}
 	
